@@ -28,7 +28,7 @@ namespace ClotheWear.Controllers
         {
             iu.save(s);
 
-            return RedirectToAction("Home");
+            return RedirectToAction("Home", "Home");
         }
         public JsonResult checkUserName()
         {
@@ -98,6 +98,12 @@ namespace ClotheWear.Controllers
         public ActionResult AdminSignup()
         {
             return View();
+        }
+        public ActionResult Add_Admin(Admin_Table a)
+        {
+            iu.save(a);
+
+            return RedirectToAction("AdminLogin", "Account");
         }
     }
 }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="ClotheWear.MvcApplication" Language="C#" %>
