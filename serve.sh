@@ -1,5 +1,4 @@
 #!/usr/bin/env bash
-# Builds the site and serves it on http://127.0.0.1:${1:-8080}/ until stopped.
 set -e
 cd "$(dirname "$0")"
 port=${1:-8080}

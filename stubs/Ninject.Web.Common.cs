@@ -1,5 +1,4 @@
-// Stand-in for Ninject.Web.Common (not served here): the bootstrapper, which keeps the kernel and hands
-// it to MVC, and the HTTP modules that NinjectWebCommon registers.
+// Stand-in for Ninject.Web.Common (not served here): the bootstrapper and the HTTP modules.
 using System;
 using System.Linq;
 using System.Web;
@@ -41,7 +40,7 @@ namespace Ninject.Web.Common
         }
     }
 
-    // Nothing is bound in request scope or asks for injection: these modules have nothing to do.
+    // Nothing is request-scoped here: nothing to do.
     public class OnePerRequestHttpModule : IHttpModule
     {
         public void Init(HttpApplication context) { }

@@ -1,5 +1,4 @@
-// Stand-in for Ninject (not served here): a kernel that binds a type to a class or a method, and builds
-// a class through its public constructor, resolving the parameters from the bindings.
+// Stand-in for Ninject (not served here): a kernel that builds classes from its bindings.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Stand-in for WebActivatorEx (not served here): runs the methods that the assembly's attributes name,
-// the start methods before the application starts, the shutdown methods when it ends.
+// Stand-in for WebActivatorEx (not served here): runs the start and shutdown methods.
 using System;
 using System.Reflection;
 
