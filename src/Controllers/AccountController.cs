@@ -55,7 +55,7 @@ namespace ClotheWear.Controllers
                 signup s = cx.signups.First(x => x.Email.Equals(a));
                 return Json(true, JsonRequestBehavior.AllowGet);
             }
-            catch (Exception e)
+            catch (InvalidOperationException e)
             {
                 return Json(false, JsonRequestBehavior.AllowGet);
             }

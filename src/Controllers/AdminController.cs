@@ -37,17 +37,21 @@ namespace ClotheWear.Controllers
 
         public ActionResult FileUpload(HttpPostedFileBase file)
         {
-            if (file != null)
+            if (Session["Admin"] == null)
+            {
+                return RedirectToAction("AdminLogin", "Account");
+            }
+            if (file != null && MimeMapping.GetMimeMapping(file.FileName).StartsWith("image/"))
             {
                 string tr = System.IO.Path.GetFileName(file.FileName);
                 string sr = Server.MapPath("~/images/"+tr);
-                file.SaveAs(sr);
                 ImageTable i = new ImageTable();
                 i.Title = Request["t1"];
                 i.Price = float.Parse(Request["p1"]);
                 i.Description = Request["d1"];
                 i.Category = Request["c1"];
                 i.ImageUrl = tr;
+                file.SaveAs(sr);
                 iu.FileSave(i);
             }
             return RedirectToAction("Index", "Admin");
@@ -59,6 +63,10 @@ namespace ClotheWear.Controllers
         }
         public ActionResult Deleteitem(int id)
         {
+            if (Session["Admin"] == null)
+            {
+                return RedirectToAction("AdminLogin", "Account");
+            }
             iu.Remove(id);
             return RedirectToAction("show", "Admin");
         }
@@ -96,6 +104,10 @@ namespace ClotheWear.Controllers
         public ActionResult Save_update(int id)
         {
 
+            if (Session["Admin"] == null)
+            {
+                return RedirectToAction("AdminLogin", "Account");
+            }
             ImageTable i = new ImageTable();
             i.Title = Request["t1"];
             i.Price = float.Parse(Request["p1"]);
