@@ -55,7 +55,7 @@ namespace ClotheWear.Controllers
                 signup s = cx.signups.First(x => x.Email.Equals(a));
                 return Json(true, JsonRequestBehavior.AllowGet);
             }
-            catch (InvalidOperationException e)
+            catch (InvalidOperationException)
             {
                 return Json(false, JsonRequestBehavior.AllowGet);
             }
@@ -78,11 +78,7 @@ namespace ClotheWear.Controllers
         }
         public ActionResult AdminChek(Admin_Table t)
         {
-            bool ss = false;
-
-
-            ss = iu.AdminCheck(t);
-            if (ss)
+            if (iu.AdminCheck(t))
             {
                 Session["Admin"] = t.Email;
                 return RedirectToAction("Index", "Admin");
