@@ -77,15 +77,12 @@ namespace ClotheWear.Controllers
         }
         public JsonResult getItem()
         {
-            bool ss = false;
-
             string title = Request["item_id"];
-            Database1Entities1 cx = new Database1Entities1();
             List<ImageTable> li = cx.ImageTables.Where(s => s.Title.Equals(title)).ToList();
             if (li.Count() == 0)
             {
 
-                return Json(ss, JsonRequestBehavior.AllowGet);
+                return Json(false, JsonRequestBehavior.AllowGet);
             }
             return Json(li.First(), JsonRequestBehavior.AllowGet);
 
